@@ -56,16 +56,29 @@ internal static unsafe class Stand
         return null;
     }
 
-    // A control's memory from the stand-in, its window made by the stand-in's create call.
-    internal static CWnd* Control(int slots, uint id)
+    // The application's main window, as its InitInstance makes it.
+    internal static void MainWindow()
     {
         Load();
-        CWnd* control = (CWnd*)Module1.@new((uint)slots * 4);
-        Module1.WndInitFields(control, 0);
+        if (Module1.AfxGetMainWnd() == null)
+        {
+            Module1.AppInitInstance(Module1.theApp);
+        }
+    }
+
+    // A control's memory from the stand-in, of so many slots.
+    internal static void* New(int slots)
+    {
+        Load();
+        return Module1.@new((uint)slots * 4);
+    }
+
+    // The control's window, 100 by 40, from the stand-in's create call.
+    internal static void Create(void* control, uint id)
+    {
         int* rect = stackalloc int[] { 0, 0, 100, 40 };
         // 0x50000000 is WS_CHILD | WS_VISIBLE.
         Module1.EditCreate((CEdit*)control, 0x50000000, (tagRECT*)rect, null, id);
-        return control;
     }
 
     // The built program run with the arguments and the lines on its standard input.
