@@ -31,6 +31,7 @@ public unsafe class ModuleLoadTests
         File.Copy(Path.Combine(Stand.Folder, "Module1.exe"), Path.Combine(folder, "Module1.exe"));
         File.Copy(Path.Combine(Stand.Folder, "Module1.exe.config"), Path.Combine(folder, "Module1.exe.config"));
         var (exitCode, lines, errors) = Stand.Run(folder, "");
+        Directory.Delete(folder, true);
         Assert.Contains("b.ModuleLoadException: The C++ module failed to load during vtable initialization.", errors);
         Assert.Contains("System.DllNotFoundException", errors);
         Assert.Empty(lines);

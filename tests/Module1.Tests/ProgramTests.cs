@@ -36,6 +36,7 @@ public class ProgramTests
     {
         string document = Path.GetTempFileName();
         var (exitCode, lines, _) = Stand.Run(Stand.Folder, "57665\n57664\n", document);
+        File.Delete(document);
         Assert.Contains("document opened: " + document, lines);
         Assert.DoesNotContain("dialog shown: dialog 100", lines);
         Assert.Equal("window destroyed: frame \"Module1\"", lines[lines.Length - 4]);
