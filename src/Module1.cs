@@ -1543,12 +1543,12 @@ unsafe partial class Module1
 
     internal static int SupportsAutosaveAtRestart(CWinApp* @this)
     {
-        return ((int*)@this)[43] & 0x8;
+        return ((int*)@this)[43] & 0x4;
     }
 
     internal static int SupportsAutosaveAtInterval(CWinApp* @this)
     {
-        return ((int*)@this)[43] & 0x4;
+        return ((int*)@this)[43] & 0x8;
     }
 
     internal static int SupportsApplicationRecovery(CWinApp* @this)
@@ -2883,7 +2883,7 @@ unsafe partial class Module1
                         // one also throws, the outer catch leaves the list unchanged and the call
                         // returns -1.
                         IntPtr handle2 = new IntPtr((void*)first);
-                        IntPtr resizedMem2 = Marshal.ReAllocHGlobal(handle2, new IntPtr((int)(*__pexit_list_size * 4 + 8)));
+                        IntPtr resizedMem2 = Marshal.ReAllocHGlobal(handle2, new IntPtr((int)(*__pexit_list_size * 4 + 16)));
                         // The end pointer keeps its offset from the start of the moved block.
                         posterior = (void**)((byte*)resizedMem2.ToPointer() - (byte*)first + (byte*)posterior);
                         first = (void**)resizedMem2.ToPointer();
