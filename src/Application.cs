@@ -127,22 +127,22 @@ unsafe partial class Module1
         return (CRuntimeClass*)runtimeClass;
     }
 
-    internal static AFX_MSGMAP* wf()
+    internal static AFX_MSGMAP* AppGetThisMessageMap()
     {
         return appMessageMap;
     }
 
-    internal static AFX_MSGMAP* wu()
+    internal static AFX_MSGMAP* AboutGetThisMessageMap()
     {
         return aboutMessageMap;
     }
 
-    internal static AFX_MSGMAP* zy()
+    internal static AFX_MSGMAP* ViewGetThisMessageMap()
     {
         return viewMessageMap;
     }
 
-    internal static AFX_MSGMAP* adl()
+    internal static AFX_MSGMAP* MainFrameGetThisMessageMap()
     {
         return mainFrameMessageMap;
     }

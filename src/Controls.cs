@@ -2,22 +2,22 @@ using System;
 
 unsafe partial class Module1
 {
-    internal static AFX_MSGMAP* abu()
+    internal static AFX_MSGMAP* GdiButtonGetThisMessageMap()
     {
         return gdiButtonMessageMap;
     }
 
-    internal static AFX_MSGMAP* acz()
+    internal static AFX_MSGMAP* ListBoxDDGetThisMessageMap()
     {
         return listBoxDDMessageMap;
     }
 
-    internal static AFX_MSGMAP* aeq()
+    internal static AFX_MSGMAP* MaskEditGetThisMessageMap()
     {
         return maskEditMessageMap;
     }
 
-    internal static AFX_MSGMAP* agx()
+    internal static AFX_MSGMAP* WaitDlgGetThisMessageMap()
     {
         return waitDlgMessageMap;
     }

@@ -1418,7 +1418,7 @@ unsafe partial class Module1
 
     internal static AFX_MSGMAP* AppGetMessageMap(CConvertPcpApp* @this)
     {
-        return wf();
+        return AppGetThisMessageMap();
     }
 
     internal static void AppDestroy(CConvertPcpApp* @this)
@@ -1463,7 +1463,7 @@ unsafe partial class Module1
 
     internal static AFX_MSGMAP* AboutGetMessageMap(CAboutDlg* @this)
     {
-        return wu();
+        return AboutGetThisMessageMap();
     }
 
     internal static void DialogInitFields(CDialog* @this, uint nIDTemplate)
@@ -1802,7 +1802,7 @@ unsafe partial class Module1
 
     internal static AFX_MSGMAP* ViewGetMessageMap(CConvertPcpView* @this)
     {
-        return zy();
+        return ViewGetThisMessageMap();
     }
 
     internal static void ViewDoDataExchange(CConvertPcpView* @this, CDataExchange* pDX)
@@ -1916,7 +1916,7 @@ unsafe partial class Module1
 
     internal static AFX_MSGMAP* GdiButtonGetMessageMap(CGdiButton* @this)
     {
-        return abu();
+        return GdiButtonGetThisMessageMap();
     }
 
     /// <summary>
@@ -2051,7 +2051,7 @@ unsafe partial class Module1
 
     internal static AFX_MSGMAP* ListBoxDDGetMessageMap(CListBoxDD* @this)
     {
-        return acz();
+        return ListBoxDDGetThisMessageMap();
     }
 
     internal static CObject* CreateMainFrameObject()
@@ -2138,7 +2138,7 @@ unsafe partial class Module1
 
     internal static AFX_MSGMAP* MainFrameGetMessageMap(CMainFrame* @this)
     {
-        return adl();
+        return MainFrameGetThisMessageMap();
     }
 
     internal static int MainFrameOnCreate(CMainFrame* @this, tagCREATESTRUCTW* lpCreateStruct)
@@ -2305,7 +2305,7 @@ unsafe partial class Module1
 
     internal static AFX_MSGMAP* MaskEditGetMessageMap(CMskEdit* @this)
     {
-        return aeq();
+        return MaskEditGetThisMessageMap();
     }
 
     internal static void MaskEditSetType(CMskEdit* @this, int nType)
@@ -2380,7 +2380,7 @@ unsafe partial class Module1
 
     internal static AFX_MSGMAP* WaitDlgGetMessageMap(CWaitDlg* @this)
     {
-        return agx();
+        return WaitDlgGetThisMessageMap();
     }
 
     internal static void WaitDlgOnOK(CWaitDlg* @this)

@@ -67,10 +67,10 @@ public unsafe class GdiButtonTests
     {
         CGdiButton* button = Button(303);
         // 7 and 8 are WM_SETFOCUS and WM_KILLFOCUS, 0x201 and 0x202 the left button down and up.
-        var setFocus = Stand.Handler<Module1.MessageHandler>(Module1.abu(), 7);
-        var killFocus = Stand.Handler<Module1.MessageHandler>(Module1.abu(), 8);
-        var down = Stand.Handler<Module1.MouseHandler>(Module1.abu(), 0x201);
-        var up = Stand.Handler<Module1.MouseHandler>(Module1.abu(), 0x202);
+        var setFocus = Stand.Handler<Module1.MessageHandler>(Module1.GdiButtonGetThisMessageMap(), 7);
+        var killFocus = Stand.Handler<Module1.MessageHandler>(Module1.GdiButtonGetThisMessageMap(), 8);
+        var down = Stand.Handler<Module1.MouseHandler>(Module1.GdiButtonGetThisMessageMap(), 0x201);
+        var up = Stand.Handler<Module1.MouseHandler>(Module1.GdiButtonGetThisMessageMap(), 0x202);
         string repaint = "window to repaint: edit 303", defaultHandling = "default handling: edit 303";
         Assert.Equal(new[] { repaint }, Stand.Screen(() => setFocus(button, 0, 0)));
         Assert.Empty(Stand.Screen(() => setFocus(button, 0, 0)));

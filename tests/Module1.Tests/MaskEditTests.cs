@@ -12,7 +12,7 @@ public unsafe class MaskEditTests
     }
 
     // 7 is WM_SETFOCUS.
-    private static Module1.PointerHandler SetFocus => Stand.Handler<Module1.PointerHandler>(Module1.aeq(), 7);
+    private static Module1.PointerHandler SetFocus => Stand.Handler<Module1.PointerHandler>(Module1.MaskEditGetThisMessageMap(), 7);
 
     [Fact]
     public void OnFocusATypedFieldClosesTheMainWindowsImeAndPutsTheCaretAtTheStartWithF2Posted()
@@ -58,7 +58,7 @@ public unsafe class MaskEditTests
     {
         CMskEdit* edit = Edit(403);
         // 5 is WM_SIZE.
-        var size = Stand.Handler<Module1.SizeHandler>(Module1.aeq(), 5);
+        var size = Stand.Handler<Module1.SizeHandler>(Module1.MaskEditGetThisMessageMap(), 5);
         Assert.Equal(new[] { "default handling: edit 403" }, Stand.Screen(() => size(edit, 0, 100, 40)));
         ((int*)edit)[37] = 1;
         Assert.Equal(new[] { "default handling: edit 403", "text rectangle (0,12)-(100,28): edit 403" }, Stand.Screen(() => size(edit, 0, 100, 40)));
