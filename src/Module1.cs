@@ -2467,7 +2467,7 @@ unsafe partial class Module1
     {
         // Initialization is needed if the default domain is not yet initialized, or if the current
         // domain is not initialized and native startup has not begun.
-        return (ahp() && !vk) || (ahq() && !vm && __native_startup_state == __enative_startup_state.@__uninitialized);
+        return (IsDefaultDomain() && !vk) || (IsNonDefaultDomain() && !vm && __native_startup_state == __enative_startup_state.@__uninitialized);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]

@@ -101,16 +101,14 @@ unsafe partial class Module1
         moduleInitialized = 1;
     }
 
-    // The first of the two domain tests: the current domain is the default one.
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ahp()
+    internal static bool IsDefaultDomain()
     {
         return AppDomain.CurrentDomain.IsDefaultAppDomain();
     }
 
-    // The second: the current domain is another one.
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ahq()
+    internal static bool IsNonDefaultDomain()
     {
         return !AppDomain.CurrentDomain.IsDefaultAppDomain();
     }
