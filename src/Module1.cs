@@ -1109,7 +1109,7 @@ unsafe partial class Module1
     [DllImport("winhost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern CMFCToolBarsCustomizeDialog* CustomizeDialogConstruct(CMFCToolBarsCustomizeDialog* p0, CFrameWnd* p1, int p2, uint p3, ch* p4);
+    internal static extern CMFCToolBarsCustomizeDialog* CustomizeDialogConstruct(CMFCToolBarsCustomizeDialog* p0, CFrameWnd* p1, int p2, uint p3, CList* p4);
 
     [DllImport("winhost", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]

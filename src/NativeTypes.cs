@@ -40,7 +40,7 @@ internal struct CFrameWnd { }
 internal struct CFrameWndEx { }
 internal struct CGdiButton { }
 internal struct CGdiObject { }
-internal struct ch { }
+internal struct CList { }
 internal struct CListBox { }
 internal struct CListBoxDD { }
 internal struct CMainFrame { }
