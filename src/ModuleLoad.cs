@@ -110,7 +110,7 @@ unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNonDefaultDomain()
     {
-        return !AppDomain.CurrentDomain.IsDefaultAppDomain();
+        return !IsDefaultDomain();
     }
 
     /// <summary>
